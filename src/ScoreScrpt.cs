@@ -197,10 +197,10 @@ public class ScoreScrpt : MonoBehaviour
         // counted and a pause until 45 s, ttmeAvl goes from 122 to 137, and 137 - 45 = 92 = 122 -
         // 30. Time spent on the opening panel is added the same way, so the clock starts when that
         // panel closes.
-        if (pausTme > 0f)
+        if (pausTme >= 0f)
         {
-            ttmeAvl = ttmeAvl + pausTme;
-            pausTme = 0f;
+            ttmeAvl = ttmeAvl + ElpTotTme - tmeElp;
+            pausTme = -1f;
         }
 
         tmeElp = Time.time - startTme; // total time ellapsed
