@@ -10,8 +10,8 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        /// <summary>Game time that one frame moves Time.time on by.</summary>
-        public const float step = 0.02f;
+        /// <summary>Game time that one frame moves Time.time on by: 1/64 s, exact in a float.</summary>
+        public const float step = 1f / 64f;
         /// <summary>Builds the objects of the scene at a build index; set by the host.</summary>
         public static Action<int> build;
         public static int sceneCount;
