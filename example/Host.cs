@@ -111,7 +111,8 @@ public class Host
         Engine.said.Clear();
         int scene = SceneManager.GetActiveScene().buildIndex;
         Color c = GameObject.Find("background").GetComponent<SpriteRenderer>().color;
-        s.AppendLine(FormattableString.Invariant($"scene {scene}, camera size {Camera.main.orthographicSize}, background #{(int)Math.Round(c.r * 255):X2}{(int)Math.Round(c.g * 255):X2}{(int)Math.Round(c.b * 255):X2}{(int)Math.Round(c.a * 255):X2}"));
+        string colour = string.Concat(new[] { c.r, c.g, c.b, c.a }.Select(v => ((int)Math.Round(v * 255)).ToString("X2")));
+        s.AppendLine(FormattableString.Invariant($"scene {scene}, camera size {Camera.main.orthographicSize}, background #{colour}"));
         s.AppendLine("panels shown: " + string.Join(", ", panels.Where(p => p.activeInHierarchy).Select(p => p.name)));
         foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && !o.tag.StartsWith("Level")))
         {
@@ -123,16 +124,16 @@ public class Host
         }
         if (scene == 0)
         {
-            s.AppendLine("disabled level buttons: " + Ranges(o => o.GetComponent<Button>()?.image.sprite == disabled, o => o.name.Substring(6)));
-            s.AppendLine("open levels: " + Ranges(o => o.tag == "LevelOpen", o => o.name) + "; locked: " + Ranges(o => o.tag == "LevelLocked", o => o.name));
+            s.AppendLine("disabled level buttons: " + Ranges(o => o.GetComponent<Button>()?.image.sprite == disabled));
+            s.AppendLine("open levels: " + Ranges(o => o.tag == "LevelOpen") + "; locked: " + Ranges(o => o.tag == "LevelLocked"));
         }
         return s.ToString();
     }
 
-    /// <summary>The numbers of the objects that fit, as ranges such as "5-60".</summary>
-    static string Ranges(Func<GameObject, bool> fits, Func<GameObject, string> number)
+    /// <summary>The level numbers of the buttons or grid cells that fit, as ranges such as "5-60".</summary>
+    static string Ranges(Func<GameObject, bool> fits)
     {
-        List<int> n = Engine.objects.Where(fits).Select(o => int.Parse(number(o))).OrderBy(i => i).ToList();
+        List<int> n = Engine.objects.Where(fits).Select(o => int.Parse(o.name.Replace("lvlbtn", ""))).OrderBy(i => i).ToList();
         List<string> ranges = new List<string>();
         for (int i = 0; i < n.Count; i++)
         {
@@ -217,16 +218,11 @@ public class Host
 
         GameObject[] balls = { Ball("redball"), Ball("blueball"), Ball("yellowball"), Ball("greenball"), Ball("orangeball"), Ball("pinkball") };
         ScoreScrpt score = new GameObject("GameScor").AddComponent<ScoreScrpt>();
-        score.mredball = balls[0];
-        score.mblueball = balls[1];
-        score.myellowball = balls[2];
-        score.mgreenball = balls[3];
-        score.morangeball = balls[4];
-        score.mpinkball = balls[5];
+        Hold(score, balls);
         score.clckMain = clck;
         foreach (GameObject ball in balls)
         {
-            Respawns(ball.GetComponent<SelfDestruc>(), balls);
+            Hold(ball.GetComponent<SelfDestruc>(), balls);
         }
 
         GameObject noBall = new GameObject("noballsnd");
@@ -253,7 +249,7 @@ public class Host
         prop.bnspoints = 20;
         prop.destry_aft_tms = 2;
         prop.chngebskColAll = true;
-        Respawns(prop, balls);
+        Hold(prop, balls);
         GameObject bonus = Body("bonus", "Untagged");
         bonus.AddComponent<AudioSource>();
         bonus.AddComponent<objctScoring>().destaftpnts = 15;
@@ -294,13 +290,12 @@ public class Host
         return ball;
     }
 
-    static void Respawns(SelfDestruc s, GameObject[] balls)
+    /// <summary>Sets the script's ball prefab fields, mredball to mpinkball, as the inspector did.</summary>
+    static void Hold(MonoBehaviour script, GameObject[] balls)
     {
-        s.mredball = balls[0];
-        s.mblueball = balls[1];
-        s.myellowball = balls[2];
-        s.mgreenball = balls[3];
-        s.morangeball = balls[4];
-        s.mpinkball = balls[5];
+        foreach (GameObject ball in balls)
+        {
+            script.GetType().GetField("m" + ball.name).SetValue(script, ball);
+        }
     }
 }
