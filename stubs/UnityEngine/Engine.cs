@@ -70,13 +70,11 @@ namespace UnityEngine
             List<MonoBehaviour> fresh;
             while ((fresh = Live().Where(b => !b.started).ToList()).Count > 0)
             {
-                foreach (MonoBehaviour b in fresh)
+                // One hidden by an earlier Start waits for its first frame back.
+                foreach (MonoBehaviour b in fresh.Where(b => b.isActiveAndEnabled))
                 {
                     b.started = true;
-                    if (b.isActiveAndEnabled)
-                    {
-                        Call(b, "Start", null);
-                    }
+                    Call(b, "Start", null);
                 }
             }
             foreach (MonoBehaviour b in Live().ToList())
