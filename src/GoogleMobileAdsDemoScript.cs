@@ -11,8 +11,9 @@ using UnityEngine.UI;
 /// </summary>
 public class GoogleMobileAdsDemoScript : MonoBehaviour
 {
-    private BannerView bannerView;
+    private static BannerView bannerView;
     private RewardBasedVideoAd rewardBasedVideo;
+    private static bool hndlrsAdd;
     public string Cdt = DateTime.Now.ToString("dd.MM.yyy");
 
     // Start is called before the first frame update
@@ -38,20 +39,25 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         // Get singleton reward based video ad reference.
         this.rewardBasedVideo = RewardBasedVideoAd.Instance;
 
-        // Called when an ad request has successfully loaded.
-        this.rewardBasedVideo.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
-            // Called when an ad request failed to load.
-        this.rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
-            // Called when an ad is shown.
-        this.rewardBasedVideo.OnAdOpening += this.HandleRewardBasedVideoOpened;
-        // Called when the ad starts to play.
-        this.rewardBasedVideo.OnAdStarted += this.HandleRewardBasedVideoStarted;
-        // Called when the user should be rewarded for watching a video.
-        this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
-        // Called when the ad is closed.
-        this.rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
-        // Called when the ad click caused the user to leave the application.
-        this.rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
+        // The singleton outlives the scene and the levels' videos rest on these handlers, so they
+        // are added by the first Start only, not once more on each load of this scene.
+        if (!hndlrsAdd) {
+            hndlrsAdd = true;
+            // Called when an ad request has successfully loaded.
+            this.rewardBasedVideo.OnAdLoaded += this.HandleRewardBasedVideoLoaded;
+                // Called when an ad request failed to load.
+            this.rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
+                // Called when an ad is shown.
+            this.rewardBasedVideo.OnAdOpening += this.HandleRewardBasedVideoOpened;
+            // Called when the ad starts to play.
+            this.rewardBasedVideo.OnAdStarted += this.HandleRewardBasedVideoStarted;
+            // Called when the user should be rewarded for watching a video.
+            this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
+            // Called when the ad is closed.
+            this.rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
+            // Called when the ad click caused the user to leave the application.
+            this.rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
+        }
 
         // Call to request new VIDEO 
         this.RequestRewardBasedVideo();
@@ -81,12 +87,16 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     /// BANNER AD
     void RequestBanner() {
         string BannerID = "YOUR_BANNER_AD_UNIT_ID";
+        // The banner outlives the scene, so the one from an earlier Start is destroyed first.
+        if (bannerView != null) {
+            bannerView.Destroy();
+        }
         // Create a smart banner at the top of the screen.
-        this.bannerView = new BannerView(BannerID, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(BannerID, AdSize.SmartBanner, AdPosition.Top);
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
-        this.bannerView.LoadAd(request);
+        bannerView.LoadAd(request);
     }
 
     /// VIDEO AD

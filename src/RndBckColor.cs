@@ -24,8 +24,8 @@ public class RndBckColor : MonoBehaviour
         clt[12] = "#FFCECEFF";
 
         // The int overload of Random.Range excludes the upper bound, so this picks from indices 1
-        // to 11.
-        int j = Random.Range(1, 12);
+        // to 12.
+        int j = Random.Range(1, 13);
 
         Color newCol = new Color();
 

@@ -133,9 +133,9 @@ public class MenuTests
     }
 
     [Fact]
-    public void BackgroundTakesOneOfTableColours1To11()
+    public void BackgroundTakesOneOfTableColours1To12()
     {
-        string[] table = { "FFD3CEFF", "FFE5CEFF", "FFFCCEFF", "E8FFCEFF", "CEFFD9FF", "CEE3FFFF", "D6CEFFFF", "FACEFFFF", "FFCEEEFF", "FFCEDBFF" };
+        string[] table = { "FFD3CEFF", "FFE5CEFF", "FFFCCEFF", "E8FFCEFF", "CEFFD9FF", "CEE3FFFF", "D6CEFFFF", "FACEFFFF", "FFCEEEFF", "FFCEDBFF", "FFCECEFF" };
         string shown = Menu().Do("wait 0");
 
         Assert.Contains(shown.Split(" background #")[1].Substring(0, 8), table);

@@ -1,7 +1,7 @@
 // Stand-in for the Google Mobile Ads SDK (the rest of GoogleMobileAds.Api); not its own code. It
 // reaches no ad network: a rewarded-video load fails with a message and no video is ever loaded,
 // unless a test loads one and says whether it will be watched to the end. The banner only says that
-// it loaded and showed.
+// it loaded, showed or was destroyed.
 using System;
 using UnityEngine;
 
@@ -63,6 +63,11 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             Debug.Log("banner " + adUnitId + " shown");
+        }
+
+        public void Destroy()
+        {
+            Debug.Log("banner " + adUnitId + " destroyed");
         }
     }
 
