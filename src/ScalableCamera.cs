@@ -14,11 +14,11 @@ public class ScalableCamera : MonoBehaviour
         int unitPixels = 64;  
 
         // The design aspect is 800/1280 = 0.625.
-        float unitHeight = cameraWidth / cameraHeight; 
+        float designAspect = cameraWidth / cameraHeight; 
 
-        float aspectHeight = (float)Screen.width / (float)Screen.height; 
+        float screenAspect = (float)Screen.width / Screen.height; 
 
-        if(aspectHeight >= unitHeight)  
+        if(screenAspect >= designAspect)  
         {
             // A screen at least as wide as the design aspect keeps 1280/4/64 = 5.
             Camera.main.orthographicSize = cameraHeight / 4.0f / unitPixels;
@@ -27,7 +27,7 @@ public class ScalableCamera : MonoBehaviour
         {
             // Narrower screens grow the view to keep the full width. For example, 720x1440 gives
             // aspect 0.5, factor 1.25 and size 6.25.
-            float factor = unitHeight / aspectHeight;
+            float factor = designAspect / screenAspect;
             Camera.main.orthographicSize = cameraHeight / 4.0f / unitPixels * factor;
         }
     }
