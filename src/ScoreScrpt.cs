@@ -208,10 +208,10 @@ public class ScoreScrpt : MonoBehaviour
         // The cast truncates toward zero, so 125.7 s left shows "02 : 05", and anything under one
         // second counts as zero.
         int intTim = (int)(ttmeAvl - tmeElp);  //we want to show timer counting down to 00.
-        int hurElp = intTim / 60;// to get minutes
-        int minElp = hurElp * 60;  // seconds in whole minutes
-        int secElp = intTim - minElp;
-        string Tmests = hurElp.ToString("00") + " : " + secElp.ToString("00");
+        int minLeft = intTim / 60;// to get minutes
+        int minSecs = minLeft * 60;  // seconds in whole minutes
+        int secLeft = intTim - minSecs;
+        string Tmests = minLeft.ToString("00") + " : " + secLeft.ToString("00");
         string pntscore = myscore.ToString();
         mscrboard.text = "Score " + pntscore + "\nTime Left " + Tmests;
         ballremain.text = "Balls Left\n" + totbals.ToString();
@@ -251,9 +251,9 @@ public class ScoreScrpt : MonoBehaviour
             // LevelOver only ever rises, so replaying an earlier level cannot lower saved
             // progress.
             int crntlvl = PlayerPrefs.GetInt("LevelOver", 0);
-            if ((curlevel) > crntlvl)
+            if (curlevel > crntlvl)
             {
-                PlayerPrefs.SetInt("LevelOver", (curlevel));
+                PlayerPrefs.SetInt("LevelOver", curlevel);
             }
             int ttlscore = PlayerPrefs.GetInt("TotalScore", 0);
             // The level's score is added to the running total kept across levels.
