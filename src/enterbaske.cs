@@ -45,17 +45,17 @@ void Start()
 
     void OnTriggerEnter2D(Collider2D other) {
 
-        // Position of the entering object, not of this basket; effects appear where it enters.
-        Vector2 mybasketpos = other.transform.position;
+        // Effects appear where the object enters.
+        Vector2 entrypos = other.transform.position;
         // Score text floats 0.45 units above the entry point.
-        Vector2 textpos = new Vector2(mybasketpos.x, mybasketpos.y + 0.45f);
+        Vector2 textpos = new Vector2(entrypos.x, entrypos.y + 0.45f);
         if (other.tag == "blueball" || other.tag == "yellowball" || other.tag == "redball" || other.tag == "greenball" || other.tag == "pinkball" || other.tag == "orangeball") {
             if (mstat < 7) {
                 // && binds tighter than ||, so each pair is one colour match.
                 if (mstat == 1 && other.tag == "redball" || (mstat == 2 && other.tag == "blueball" || mstat == 3 && other.tag == "pinkball" || mstat == 4 && other.tag == "orangeball" || mstat == 5 && other.tag == "greenball" || mstat == 6 && other.tag == "yellowball")) {
                     audsrcbask.Play();
 
-                    GameObject newAnim = Instantiate(inbaskanim, mybasketpos, Quaternion.identity);
+                    GameObject newAnim = Instantiate(inbaskanim, entrypos, Quaternion.identity);
                     Destroy(newAnim.gameObject, 0.4f);
 
                     Destroy(other.gameObject, 0f);
@@ -67,7 +67,7 @@ void Start()
                 } else {
                     // A wrong-colour ball is neither destroyed nor counted, and scores nothing.
                     noballsound.Play();
-                    GameObject newAnim = Instantiate(nobaskanim, mybasketpos, Quaternion.identity);
+                    GameObject newAnim = Instantiate(nobaskanim, entrypos, Quaternion.identity);
                     Destroy(newAnim.gameObject, 0.5f);
                 }
             } else {
@@ -81,7 +81,7 @@ void Start()
                     }
                 }
                 audsrcbask.Play();
-                GameObject newAnim = Instantiate(inbaskanim, mybasketpos, Quaternion.identity);
+                GameObject newAnim = Instantiate(inbaskanim, entrypos, Quaternion.identity);
                 Destroy(newAnim.gameObject, 0.4f);
                 Destroy(other.gameObject, 0f);
                 mainscore.myscore = mainscore.myscore + 10;
@@ -92,7 +92,7 @@ void Start()
 
         } else if (other.tag == "BasketProp") {
             audsrcbask.Play();
-            GameObject newAnim = Instantiate(inbaskanim, mybasketpos, Quaternion.identity);
+            GameObject newAnim = Instantiate(inbaskanim, entrypos, Quaternion.identity);
             Destroy(newAnim.gameObject, 0.4f);
             // Props must carry SelfDestruc. A bonus other than 10, 20 or 30 adds nothing, and
             // props leave totbals unchanged and stay alive here.
