@@ -21,13 +21,11 @@ public class LevelClick : MonoBehaviour {
 		lvlovr = PlayerPrefs.GetInt("LevelOver",0);
 		lvlovr = lvlovr  + 1;
 
-		string lvlbn = string.Empty;
-
 		// Greys out every button above the highest playable level. Buttons "lvlbtn1" to "lvlbtn60"
 		// must exist in the scene, or Find returns null and the sprite assignment throws.
 		for(int i=lvlovr+1;i<=60; ++i)
 		{
-			lvlbn = "lvlbtn" + i.ToString();
+			string lvlbn = "lvlbtn" + i.ToString();
 			GameObject.Find (lvlbn).GetComponent<Button> ().image.sprite = imagedisb;
 		}
 

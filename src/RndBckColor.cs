@@ -27,10 +27,8 @@ public class RndBckColor : MonoBehaviour
         // to 12.
         int j = Random.Range(1, 13);
 
-        Color newCol = new Color();
-
         // Strings are "#RRGGBBAA", with AA=FF meaning fully opaque.
-        ColorUtility.TryParseHtmlString(clt[j], out newCol);
+        ColorUtility.TryParseHtmlString(clt[j], out Color newCol);
 
         GetComponent<SpriteRenderer>().color = newCol;
     }

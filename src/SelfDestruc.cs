@@ -53,10 +53,9 @@ public class SelfDestruc : MonoBehaviour {
                 }
                 if (true == keepball)
                 {                    
-                    int rndcount = 0;
                     // The integer Range excludes its upper bound, giving 1 to 6, so the default
                     // case is never reached.
-                    rndcount = UnityEngine.Random.Range(1, 7);
+                    int rndcount = UnityEngine.Random.Range(1, 7);
                     Vector2 ballgne = new Vector2(-0.01f, 0.93f); //respawn ball pos        
 
                     switch (rndcount)

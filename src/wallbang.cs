@@ -20,7 +20,7 @@ public class wallbang : MonoBehaviour {
     private void OnTriggerEnter2D(Collider2D other)
     {
         Vector2 poswalB = other.transform.position;
-        GameObject fireball = Instantiate(walbang, poswalB, Quaternion.identity) as GameObject;
+        GameObject fireball = Instantiate(walbang, poswalB, Quaternion.identity);
         Destroy(fireball.gameObject,0.2f);
     }
 }
