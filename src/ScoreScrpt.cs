@@ -19,7 +19,7 @@ public class ScoreScrpt : MonoBehaviour
     public int bgnorangeball = 1;
     public int bgnpinkball = 1;
     public int totbals = 6;
-    private int cmn;
+    private int gmeTme;
 
     public float startTme;
     public float ttmeAvl = 122f; //seconds..  180 is for 3 mins.
@@ -58,7 +58,7 @@ public class ScoreScrpt : MonoBehaviour
 
     private int crlev;
     private int cratmp;
-    private int pmrtO;
+    private int promoOk;
 
     private void Start()
     {
@@ -146,8 +146,8 @@ public class ScoreScrpt : MonoBehaviour
     {
         // A PromoOK value of 2 loads the next scene, marks this level completed and clears the
         // attempt counter.
-        pmrtO = PlayerPrefs.GetInt("PromoOK", 0);
-        if (pmrtO == 2)
+        promoOk = PlayerPrefs.GetInt("PromoOK", 0);
+        if (promoOk == 2)
         {
             PlayerPrefs.SetInt("PromoOK", 0);
             PlayerPrefs.SetInt("CrntAtmpt", 0);
@@ -157,9 +157,9 @@ public class ScoreScrpt : MonoBehaviour
       
         if (mscpromotlvl.activeSelf == false)
         {
-            cmn = PlayerPrefs.GetInt("GameTime", 1);
+            gmeTme = PlayerPrefs.GetInt("GameTime", 1);
             
-            if (cmn == 1)
+            if (gmeTme == 1)
             {                                 
                     mscrewrdvid.SetActive(true);                
                     mscpromotlvl.SetActive(false);
